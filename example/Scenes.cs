@@ -188,13 +188,13 @@ static class Scenes
 		Text("ComboMultiplier", null, -20, 23, 4, 2);
 		Text("ComboMultiplierShadow", null, -19.8f, 22.8f, 4, 2, 1);
 		GameObject missiles = Obj("MissilesLeft", null, -30, 19);
-		for (int i = 1; i <= 5; i++) Picture("missileft" + i, missiles, -34 + 1.5f * i, 19, 1, 1.5f);
+		for (int i = 1; i <= 5; i++) Picture("missileft" + i, missiles, -31.5f + 1.5f * i, 19, 1, 1.5f);
 		GameObject indicator = Obj("ItemIndicator", null, -30, 16);
 		indicator.AddComponent<ItemIndicatorBehaviour>();
 		indicator.AddComponent<AudioSource>();
-		Picture("ItemIndicatorIcon", indicator, -34, 16, 1.5f, 1.5f);
-		Picture("ItemIndicatorBar", indicator, -28, 16, 8, 1).renderer.enabled = false;
-		Picture("ItemIndicatorBGBar", indicator, -28, 16, 8, 1, 1);
+		Picture("ItemIndicatorIcon", indicator, -29, 16, 1.5f, 1.5f);
+		Picture("ItemIndicatorBar", indicator, -24, 16, 8, 1).renderer.enabled = false;
+		Picture("ItemIndicatorBGBar", indicator, -24, 16, 8, 1, 1);
 		Button<PauseButtonBehaviour>(Picture("PauseButton", null, 36, 22, 2, 2));
 		Button<btbackmenu>(Picture("ExitButton", null, 32, 22, 2, 2));
 		Obj("Spawner", null, 0, 0).AddComponent<SpawnerBehaviour>();

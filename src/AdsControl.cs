@@ -182,6 +182,7 @@ public class AdsControl : MonoBehaviour
 
     void LogAdInfo(string msg)
     {
+        txinfo.text += msg;
     }
 
 

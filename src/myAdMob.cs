@@ -179,6 +179,8 @@ public class myAdMob : MonoBehaviour {
 
 	public void HandleInterstitialBetweenGamesOpened (object sender, System.EventArgs args){
 		globaldata.GALogEvent("Ads", "AdMob", "Instertitial Between Games Opened", 0);
+		// An opened interstitial is used up, so the next LoadAd requests another.
+		InterstitialBetweenGamesStatus = myAdMob.StatusNone;
 	}//void HandleInterstitialBetweenGamesOpened
 
 	void HandleInterstitialBetweenGamesClosing (object sender, System.EventArgs args){
