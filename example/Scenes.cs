@@ -17,8 +17,9 @@ static class Scenes
 		EngineHost.Prefab("Prefabs/Loading", () =>
 		{
 			GameObject root = Text("Loading", null, 0, -20, 10, 2);
+			root.GetComponent<TextMesh>().text = "Loading...";
 			root.AddComponent<Loading>();
-			Text("txtLoadingsdw", root, 0.2f, -20.2f, 10, 2, 1);
+			Text("txtLoadingsdw", root, 0.2f, -20.2f, 10, 2, 1).GetComponent<TextMesh>().text = "Loading...";
 			return root;
 		});
 		EngineHost.Prefab("Prefabs/DBGPlayDisconnect", () =>
