@@ -124,7 +124,8 @@ public class GameBehaviour : MonoBehaviour {
 			}
 
 			// gameisover stays true until the scene loads, so this starts a new GameOver coroutine
-			// every frame during the 3 second wait, each one saving and submitting again.
+			// every frame during the 3 second wait; the first to finish loads GameOver, which ends
+			// the others, so a game is saved and submitted once.
 			if(gameisover)
 			{
 				StartCoroutine(GameOver());

@@ -16,6 +16,8 @@ public class btbackmenu : MonoBehaviour {
 		if (Input.GetMouseButtonDown (0)) {
 			Vector2 worldPoint = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 			if (collider2D == Physics2D.OverlapPoint (worldPoint)) {
+				// Leaving from the pause must restart time, or the menu's timed clicks never finish.
+				Time.timeScale = 1;
 				Application.LoadLevel("MainMenu");
 			}
 		}//touch detect

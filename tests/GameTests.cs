@@ -224,6 +224,11 @@ public class GameTests
 		Play.Do("press escape", "wait 0.1");
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 		Assert.Equal(0, Play.Global.showadsbetweengames);
+
+		// Leaving by the exit button while paused leaves a menu that still works.
+		Play.ToGame();
+		Play.Do("tap PauseButton", "tap ExitButton", "wait 0.1");
+		Play.ToGame();
 	}
 
 	static void EndGame(long points)
