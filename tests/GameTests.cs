@@ -231,21 +231,13 @@ public class GameTests
 		Play.ToGame();
 	}
 
-	static void EndGame(long points)
-	{
-		Score.score = points;
-		Play.Game.SubsLife(true);
-		Play.Do("wait 3.2");
-		Assert.Equal("GameOver", Application.loadedLevelName);
-	}
-
 	[Fact]
 	public void J10GameOverEntersTheScoreOnceSavesTotalsSendsLeaderboardsAndOffersAnotherGame()
 	{
 		Play.ToMenu();
 		Play.ToGame();
 		Play.Game.enemies_destroyed = 4;
-		EndGame(600);
+		Play.EndGame(600);
 		GlobalDataBehaviour global = Play.Global;
 		Assert.Equal(9, global.lastscoreposition);
 		Assert.Equal("600", Play.Text("score"));
@@ -264,12 +256,12 @@ public class GameTests
 		Play.Do("tap btplayagain", "wait 0.5");
 		Assert.Equal("Game", Application.loadedLevelName);
 		Play.Do("wait 3");
-		EndGame(120);
+		Play.EndGame(120);
 		Assert.Equal("gameoverstarsilver", Play.Sprite("gameoverstar"));
 		Assert.Equal("720", PlayerPrefs.GetString("accumulated_score"));
 		Play.Do("tap btmainmenu", "wait 0.5", "tap MNLANGESP");
 		Play.ToGame();
-		EndGame(10);
+		Play.EndGame(10);
 		Assert.Null(Play.Find("gameoverstar"));
 		Assert.Equal("FIN DE JUEGO", Play.Text("gameovertxtsdw"));
 		Assert.Equal("PUNTUACIÓN", Play.Text("yourscoretxt"));

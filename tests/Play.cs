@@ -50,6 +50,16 @@ static class Play
 		Assert.Equal("Game", Application.loadedLevelName);
 	}
 
+	/// <summary>The last life lost with that score: the Game Over screen after 3 seconds.</summary>
+	public static void EndGame(long points)
+	{
+		Find("Score").GetComponent<ScoreBehaviour>().score = points;
+		Game.lifes = 1;
+		Game.SubsLife(true);
+		Do("wait 3.2");
+		Assert.Equal("GameOver", Application.loadedLevelName);
+	}
+
 	public static GameObject Find(string name) { return GameObject.Find(name); }
 	public static string Text(string name) { return Find(name).GetComponent<TextMesh>().text; }
 	public static string Sprite(string name) { return Find(name).GetComponent<SpriteRenderer>().sprite.name; }
