@@ -64,9 +64,15 @@ public class GameTests
 			Assert.True(enemy == null);
 		}
 		Assert.Equal("SCORE: 4", Play.Text("Score"));
+		Assert.NotNull(Play.Find("Explosion(Clone)"));
 		Assert.Equal("x3", Play.Text("ComboMultiplier"));
 		Assert.Equal(3, SpawnerBehaviour.enemiesdestroyed);
 		Assert.Contains("[Play Games] achievement YOUR_ACHIEVEMENT_ID_FIRST_ENEMY_DESTROYED: 1 steps", Play.Out);
+		Assert.Equal(3, GameBehaviour.enemiesdestroyedinarow);
+		Score.score = 100;
+		Play.Do("wait 0.1");
+		Assert.Contains("[Play Games] achievement unlocked: YOUR_ACHIEVEMENT_ID_ONLY_TRUCKS", Play.Out);
+		Assert.DoesNotContain("YOUR_ACHIEVEMENT_ID_ONLY_SHIPS", Play.Out);
 		Play.Do("press space", "wait 4.5");
 		Assert.Equal("", Play.Text("ComboMultiplier"));
 
@@ -120,6 +126,7 @@ public class GameTests
 		Play.Do("wait 3");
 		Assert.Equal(2, Play.Game.lifes);
 		Assert.NotNull(Ovni);
+		Assert.Contains("[Play Games] achievement YOUR_ACHIEVEMENT_ID_MISSILE_SHIELD: 1 steps", Play.Out);
 
 		Play.Do("wait 7.5");
 		Assert.False(OvniBehaviour.shield);

@@ -123,6 +123,15 @@ public class MenuTests
 		Assert.Equal(1, PlayerPrefs.GetInt("sound"));
 		Assert.Equal(0, PlayerPrefs.GetInt("music"));
 		Assert.Equal(0, PlayerPrefs.GetInt("quality"));
+
+		// Low quality in game: the scenery goes but the fixed clouds, and vehicles lose their particles.
+		Play.Do("seed 1");
+		Play.ToGame();
+		Assert.NotNull(Play.Find("NubesFijas"));
+		Assert.Null(Play.Find("HumoVolcan"));
+		Assert.Null(Play.Find("ola02"));
+		Assert.NotNull(Play.Find("Vehiculo") ?? Play.Find("Barco") ?? Play.Find("Submarino"));
+		Assert.Null(Play.Find("ParticulaMovimiento"));
 	}
 
 	[Fact]
