@@ -34,8 +34,6 @@ namespace UnityEngine
 			GameObject go = obj as GameObject ?? ((Component)obj).gameObject;
 			go.keepOnLoad = true;
 		}
-
-		public override string ToString() { return name; }
 	}
 
 	public sealed class GameObject : Object
