@@ -123,14 +123,6 @@ public class GameBehaviour : MonoBehaviour {
 				earnedenemiesdestroyedinarow=true;
 			}
 
-			// gameisover stays true until the scene loads, so this starts a new GameOver coroutine
-			// every frame during the 3 second wait; the first to finish loads GameOver, which ends
-			// the others, so a game is saved and submitted once.
-			if(gameisover)
-			{
-				StartCoroutine(GameOver());
-			}
-
 			// Cleared before starting the coroutine so only one spawn runs; the respawn path sets
 			// it back after its delay.
 			if (mustcreatenewplayer)
@@ -336,10 +328,11 @@ public class GameBehaviour : MonoBehaviour {
 				gocausedead.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Sprites/innocent-destroyed-" + globaldata.gamedata.language);
 				OvniBehaviour.ovnistatus = 2;
 			}
-			// At zero lives Update starts the game over; otherwise a respawn follows after a
+			// At zero lives the game over starts, once; otherwise a respawn follows after a
 			// delay.
 			if (lifes<1) {
 				gameisover=true;
+				StartCoroutine(GameOver());
 			} else {
 				StartCoroutine(OvniRespawnControl(false));
 			}

@@ -134,7 +134,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void LivesAreCappedAtTenAndALostLifeRespawnsUntilTheLastEndsTheGame()
+	public void LivesAreCappedAtTenAndALostLifeRespawnsUntilTheLastEndsTheGameOnce()
 	{
 		Play.ToMenu();
 		Play.ToGame();
@@ -159,8 +159,12 @@ public class GameTests
 		Play.Do("wait 0.1");
 		Assert.True(GameBehaviour.gameisover);
 		Assert.Null(Ovni);
-		Play.Do("wait 3");
+		// A long frame (a phone's hitch) as the 3 seconds end: the game is still recorded once.
+		Play.Do("wait 2.7");
+		EngineHost.Frame(0.4f);
+		Play.Do("wait 0.1");
 		Assert.Equal("GameOver", Application.loadedLevelName);
+		Assert.Single(System.Text.RegularExpressions.Regex.Matches(Play.Out, "sent to YOUR_LEADERBOARD_ID_HARD"));
 	}
 
 	[Fact]
