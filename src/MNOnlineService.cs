@@ -88,6 +88,8 @@ public class MNOnlineService : MonoBehaviour {
 		if(!googlesocial.connected())
 		{
 			googlesocial.GooglePlayGamesAuth();
+			// Redraws the label even when sign-in fails and the state does not change.
+			mustadjusttext = true;
 		}
 		else
 		{

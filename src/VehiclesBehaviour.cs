@@ -32,8 +32,8 @@ public class VehiclesBehaviour : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// While the game is paused, Time.time keeps running, so the Lerp position can jump after
-		// the pause ends.
+		// While the game is paused Time.timeScale is 0, so Time.time stands still too and the
+		// vehicle resumes where it stopped.
 		if(PauseButtonBehaviour.gamepaused)
 			return;
 
