@@ -33,9 +33,8 @@ public class AdsControl : MonoBehaviour
 
     void Update()
     {
-        // Status 4 means the banner is showing, and it is hidden whenever the Game scene is
-        // loaded.
-        if ((Application.loadedLevelName == "Game") && (myadmob.BannerMainMenuGameOverStatus == 4))
+        // A showing banner is hidden whenever the Game scene is loaded.
+        if ((Application.loadedLevelName == "Game") && (myadmob.BannerMainMenuGameOverStatus == myAdMob.StatusShowing))
         {
             HideBanner();
         }
@@ -55,16 +54,16 @@ public class AdsControl : MonoBehaviour
         {
             case AdType_MainMenuBottom:
             case AdType_GameOver:
-                // Only statuses 0 and 3 trigger a new load, so a banner already loading or loaded
-                // is not requested twice.
-                if (myadmob.BannerMainMenuGameOverStatus == 0 || myadmob.BannerMainMenuGameOverStatus == 3)
+                // Only StatusNone and StatusErrorLoading trigger a new load, so a banner already
+                // loading or loaded is not requested twice.
+                if (myadmob.BannerMainMenuGameOverStatus == myAdMob.StatusNone || myadmob.BannerMainMenuGameOverStatus == myAdMob.StatusErrorLoading)
                 {
                     myadmob.LoadBannerMainMenuGameOver();
                     LogAdInfo("\nAdMob: Banner Cargando...");
                 }
                 break;
             case AdType_BetweenPlays:
-                if ((mychartboost.instertitialstatus == 0) || (mychartboost.instertitialstatus == 3))
+                if ((mychartboost.instertitialstatus == myChartBoost.StatusNone) || (mychartboost.instertitialstatus == myChartBoost.StatusErrorLoading))
                 {
                     LogAdInfo("\nCharBoost: Full Cargando...");
                     mychartboost.LoadInstertitial();
@@ -72,8 +71,8 @@ public class AdsControl : MonoBehaviour
 
                 // After more than 4 calls without a load, AdMob is reloaded anyway, and the
                 // counter goes back to 0.
-                if ((myadmob.InterstitialBetweenGamesStatus == 0) ||
-                    (myadmob.InterstitialBetweenGamesStatus == 3) ||
+                if ((myadmob.InterstitialBetweenGamesStatus == myAdMob.StatusNone) ||
+                    (myadmob.InterstitialBetweenGamesStatus == myAdMob.StatusErrorLoading) ||
                     NoLoadAdMobCount > 4)
                 {
                     LogAdInfo("\nAdMob: Full Cargando...");
@@ -106,11 +105,11 @@ public class AdsControl : MonoBehaviour
                 LoadAd(AdType);
                 if (!show)
                 {
-                    // Status 5 is shown first; status 4 counts as already showing.
-                    if ((myadmob.BannerMainMenuGameOverStatus == 4) ||
-                        (myadmob.BannerMainMenuGameOverStatus == 5))
+                    // A hidden banner is shown first; a showing one counts as already shown.
+                    if ((myadmob.BannerMainMenuGameOverStatus == myAdMob.StatusShowing) ||
+                        (myadmob.BannerMainMenuGameOverStatus == myAdMob.StatusHidding))
                     {
-                        if (myadmob.BannerMainMenuGameOverStatus == 5)
+                        if (myadmob.BannerMainMenuGameOverStatus == myAdMob.StatusHidding)
                         {
                             myadmob.ShowBannerMainMenuGameOver();
                         }
@@ -123,29 +122,29 @@ public class AdsControl : MonoBehaviour
                 if (!show)
                 {
                     // AdMob is tried first, and Chartboost only when AdMob had nothing ready.
-                    if (myadmob.InterstitialBetweenGamesStatus == 2)
+                    if (myadmob.InterstitialBetweenGamesStatus == myAdMob.StatusLoaded)
                     {
                         LogAdInfo("\nAdMob: Full Mostrando...");
-                        globaldata.showadsbetweengames = 2;
+                        globaldata.showadsbetweengames = GlobalDataBehaviour.gamestoads;
                         show = true;
                         myadmob.ShowInterstitialBetweenGames();
                     }
                 }
                 if (!show)
                 {
-                    if ((mychartboost.adavailable()) || (mychartboost.instertitialstatus == 2))
+                    if ((mychartboost.adavailable()) || (mychartboost.instertitialstatus == myChartBoost.StatusLoaded))
                     {
                         LogAdInfo("\nCharBoost: Full Mostrando...");
                         mychartboost.ShowInstertitial();
-                        globaldata.showadsbetweengames = 2;
+                        globaldata.showadsbetweengames = GlobalDataBehaviour.gamestoads;
                         show = true;
                     }
                 }
                 if (show)
                 {
-                    // Chartboost is reset to 0 after any full-screen show so the next LoadAd
-                    // requests it again.
-                    mychartboost.instertitialstatus = 0;
+                    // Chartboost is reset to StatusNone after any full-screen show so the next
+                    // LoadAd requests it again.
+                    mychartboost.instertitialstatus = myChartBoost.StatusNone;
                 }
                 break;
             case AdType_Bootup:
@@ -168,7 +167,7 @@ public class AdsControl : MonoBehaviour
 
     void HideBannerAdMob()
     {
-        if (myadmob.BannerMainMenuGameOverStatus == 4)
+        if (myadmob.BannerMainMenuGameOverStatus == myAdMob.StatusShowing)
         {
             try
             {

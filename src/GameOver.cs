@@ -51,11 +51,11 @@ public class GameOver : MonoBehaviour {
 		//Ads
 		if ((globaldata.showadsbetweengames<1)&&(!adsshowed))
 		{
-			adsshowed = adscontrol.ShowAd(2);
+			adsshowed = adscontrol.ShowAd(AdsControl.AdType_BetweenPlays);
 		}
 		if (!adsbannershowed)
 		{
-			adsbannershowed = adscontrol.ShowAd(1);
+			adsbannershowed = adscontrol.ShowAd(AdsControl.AdType_GameOver);
 		}
 
 		// Escape is ignored while an ad is on screen, so closing an ad does not also leave the

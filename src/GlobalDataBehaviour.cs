@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class GlobalDataBehaviour : MonoBehaviour {
 	/// <summary>
-	/// Not read by the code shown here; the countdown is set from a literal in Start.
+	/// Games from one between-games ad to the next; AdsControl resets the countdown to it.
 	/// </summary>
 	public const int gamestoads = 2;
 	public bool startwithmorelifes;

@@ -39,14 +39,14 @@ public class MainMenuControl : MonoBehaviour
 		// The startup ad shows once per app launch; clearing the global flag stops it reappearing
 		// when the menu scene reloads.
 		if (!adsbootupshowed && globaldata.juststartedappforads) {
-			adscontrol.ShowAd(4);
+			adscontrol.ShowAd(AdsControl.AdType_Bootup);
 			adsbootupshowed = true;
 			globaldata.juststartedappforads = false;
 		}
 		if(!adsbannershowed)
 		{
 			// Retried every frame until ShowAd reports success.
-			adsbannershowed=adscontrol.ShowAd(0);
+			adsbannershowed=adscontrol.ShowAd(AdsControl.AdType_MainMenuBottom);
 		}
 
 		// Back on the main menu signs out and quits; on any submenu it returns to the main menu.
