@@ -174,7 +174,6 @@ public class AdsControl : MonoBehaviour
                 myadmob.HideBannerMainMenuGameOver();
             }
             catch { }
-            finally { }
 
         }
     }

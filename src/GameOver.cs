@@ -31,7 +31,7 @@ public class GameOver : MonoBehaviour {
 		} else {
 			tmpstarname = "gameoverstarsilver";
 		}
-		GameObject.Find("gameoverstar").GetComponent<SpriteRenderer>().sprite = (Sprite)Resources.Load<Sprite>("Sprites/" + tmpstarname);
+		GameObject.Find("gameoverstar").GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Sprites/" + tmpstarname);
 		
 		// -1 means the score did not enter the table, so no star is shown.
 		if (globaldata.lastscoreposition==-1) {

@@ -17,7 +17,7 @@ public class GameOverButtonBehaviour : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (Input.GetMouseButtonDown(0)) {
-			Vector2 touchPos = (Vector2)Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x,Input.mousePosition.y));
+			Vector2 touchPos = Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x,Input.mousePosition.y));
 			// OverlapPoint returns one collider, so the press must land on this button's collider
 			// itself.
 			if (collider2D == Physics2D.OverlapPoint(touchPos))

@@ -95,7 +95,7 @@ public class myAdMob : MonoBehaviour {
 	/// Reuses the existing interstitial for a new request. It is only created on the first call.
 	/// </summary>
 	public void LoadInterstitialBetweenGames(){
-		if (!(InterstitialBetweenGames != null)) {
+		if (InterstitialBetweenGames == null) {
 			CreateInterstitialBetweenGames ();
 		} else {
 			// Load an interstitial ad.
