@@ -55,8 +55,8 @@ public class MNOnlineService : MonoBehaviour {
 
 			if(onlineserviceconnected)
 			{
-				// A value of 1 records that the player connected; 393 stores 2 when they chose to
-				// disconnect.
+				// A value of 1 records that the player connected; ConnectOnlineService stores 2 when
+				// they choose to disconnect.
 				globaldata.gamedata.autologongoogleplay = 1;
 				globaldata.gamedata.SaveGameData();
 			}
