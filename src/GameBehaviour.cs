@@ -11,7 +11,7 @@ public class GameBehaviour : MonoBehaviour {
 		/// Last seen screen size; both start at 0, so the first Update always counts as a
 		/// resolution change and lays out the HUD.
 		/// </summary>
-		private float oldrscreenwidht, oldscreenheight; 
+		private float oldscreenwidth, oldscreenheight; 
 		public static float rightlimit,toplimit,bottomlimit;
 		/// <summary>
 		/// Static so other scripts can read the playable area in screen pixels without holding a
@@ -250,8 +250,8 @@ public class GameBehaviour : MonoBehaviour {
 		/// </summary>
 		private bool ResolutionChanged() {
 			bool tmpresolutionchanged=false;
-			if ((oldrscreenwidht!=Screen.width)||(oldscreenheight!=Screen.height)) {
-				oldrscreenwidht=Screen.width; oldscreenheight=Screen.height;
+			if ((oldscreenwidth!=Screen.width)||(oldscreenheight!=Screen.height)) {
+				oldscreenwidth=Screen.width; oldscreenheight=Screen.height;
 				tmpresolutionchanged=true;
 			}
 			return tmpresolutionchanged;

@@ -10,7 +10,7 @@ public class TutorialPage : MonoBehaviour {
 	/// <summary>
 	/// Makes the texts get written once, on the first Update, rather than every frame.
 	/// </summary>
-	private bool testshowed;
+	private bool textshowed;
 	public int Page;
 	
 	// Use this for initialization
@@ -22,9 +22,9 @@ public class TutorialPage : MonoBehaviour {
 	void Update () {
 		// Done in Update rather than Start so that GlobalData's own Start has run and
 		// gamedata.language is set before it is read.
-		if(!testshowed){
+		if(!textshowed){
 			SetTexts(Page);
-			testshowed = true;
+			textshowed = true;
 		}
 	}//void Update
 	
