@@ -78,8 +78,8 @@ public class TutorialPage : MonoBehaviour {
 
 				textp01t = null;
 				textp01t= GameObject.Find("TutorialP02Text02").GetComponent<TextMesh> ();
-				// The limit of five missiles at a time is stated here and in the English text below. Keep both
-				// texts in step with the gameplay limit.
+				// The limit of five missiles at a time is stated here and in the English text below.
+				// Keep both texts in step with the gameplay limit.
 				textp01t.text = "Toca la pantalla para\ndisparar tus misiles.\nTen en cuenta que\nsólo puedes disparar\ncinco a la vez.";
 				
 				break;
